@@ -1,0 +1,8 @@
+namespace RalmeLin.Models
+{
+    public class GiocataRuotaDTO
+    {
+        public int GiocataId { get; set; }
+        public List<Ruota> lstRuota { get; set; } = new();
+    }
+}

@@ -1,0 +1,8 @@
+namespace RalmeLin.Models
+{
+    public class GiocataSistemaRaggruppamentoDTO
+    {
+        public int GiocataSistemaRaggruppamentoId { get; set; }
+        public List<GiocataSistemaRaggruppamento> lstGiocataSistemaRaggruppamento { get; set; } = new();
+    }
+}

@@ -1,0 +1,6 @@
+namespace RalmeLin.Models
+{
+    public class JWTSettings
+    {
+    }
+}
