@@ -27,15 +27,17 @@ namespace RalmeLin.Tests
         public static DratetorLottoDBContext Open(string connectionString) =>
             new(new DbContextOptionsBuilder<DratetorLottoDBContext>().UseMySql(connectionString, ServerVersion.AutoDetect(connectionString)).Options);
 
+        private static readonly string TestDatabase = ConnectionString("dratetorlotto_test");
+
         public ApiFactory()
         {
-            using var db = Open(ConnectionString("dratetorlotto_test"));
+            using var db = Open(TestDatabase);
             db.Database.EnsureDeleted();
         }
 
         protected override void ConfigureWebHost(IWebHostBuilder builder)
         {
-            builder.UseSetting("ConnectionStrings:DratetorLottoDB", ConnectionString("dratetorlotto_test"));
+            builder.UseSetting("ConnectionStrings:DratetorLottoDB", TestDatabase);
         }
 
         public DratetorLottoDBContext Context() => Services.CreateScope().ServiceProvider.GetRequiredService<DratetorLottoDBContext>();
