@@ -385,7 +385,9 @@ namespace RalmeLin.Controllers
             catch (Exception e)
             {
                 var errore = e.Message;
-                var inner = e.InnerException.Message;
+                var inner = e.InnerException?.Message;
+
+                throw;
             }
             
 
@@ -457,7 +459,7 @@ namespace RalmeLin.Controllers
             {
                 GiocataId = s.GiocataId,
                 DataInserimento = s.DataInserimento,
-                DataGiocata = (DateTime)s.DataGiocata,
+                DataGiocata = s.DataGiocata,
                 NomeTipoGiocata = s.TipiGiocata.NomeTipoGiocata,
                 StatoGiocataId = s.StatoGiocataId,
                 NomeStatoGiocata = s.StatiGiocata.NomeStatoGiocata,
@@ -478,7 +480,7 @@ namespace RalmeLin.Controllers
                 GiocataId = s.GiocataId,
                 NoteGiocata = s.NoteGiocata,
                 DataInserimento = s.DataInserimento,
-                DataGiocata = (DateTime)s.DataGiocata,
+                DataGiocata = s.DataGiocata,
                 Numeri = s.Numeri,
                 Attiva = s.Attiva,
                 Verificata = s.Verificata,
@@ -506,14 +508,14 @@ namespace RalmeLin.Controllers
         {
             var giocataDate = new GiocataDateDTO();
 
-            giocataDate.lstAnniGiocate = await _context.Giocate.Where(s => s.DataGiocata != null).Select(d => d.DataGiocata.Value.Year).Distinct().ToListAsync();
-            giocataDate.lstMesiGiocate = await _context.Giocate.Where(s => s.DataGiocata != null).Select(d => d.DataGiocata.Value.Month).Distinct().ToListAsync();
+            giocataDate.lstAnniGiocate = await _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Select(d => d.DataGiocata.Value.Year).Distinct().ToListAsync();
+            giocataDate.lstMesiGiocate = await _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Select(d => d.DataGiocata.Value.Month).Distinct().ToListAsync();
 
 
-            giocataDate.AnnoMax = _context.Giocate.Where(s => s.DataGiocata != null).Max(f => f.DataGiocata.Value.Year);
-            giocataDate.MeseMax = _context.Giocate.Where(s => s.DataGiocata != null).Max(f => f.DataGiocata.Value.Month);            
-            giocataDate.AnnoMin = _context.Giocate.Where(s => s.DataGiocata != null).Min(f => f.DataGiocata.Value.Year);
-            giocataDate.MeseMin = _context.Giocate.Where(s => s.DataGiocata != null).Min(f => f.DataGiocata.Value.Month);
+            giocataDate.AnnoMax = _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Max(f => (int?)f.DataGiocata.Value.Year) ?? 0;
+            giocataDate.MeseMax = _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Max(f => (int?)f.DataGiocata.Value.Month) ?? 0;            
+            giocataDate.AnnoMin = _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Min(f => (int?)f.DataGiocata.Value.Year) ?? 0;
+            giocataDate.MeseMin = _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Min(f => (int?)f.DataGiocata.Value.Month) ?? 0;
 
 
             return await Task.FromResult(giocataDate);

@@ -8,7 +8,7 @@ namespace RalmeLin.Models
         public int StatoGiocataId { get; set; }
         public string? NomeStatoGiocata { get; set; }
         public DateTime DataInserimento { get; set; }
-        public DateTime DataGiocata { get; set; }
+        public DateTime? DataGiocata { get; set; }
         public string? Numeri { get; set; }
         public string? NoteGiocata { get; set; }
         public bool Attiva { get; set; }

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Net.Http.Json;
 using RalmeLin.Models;
 
 namespace RalmeLin.Tests
@@ -119,6 +120,9 @@ namespace RalmeLin.Tests
             Assert.Equal(new[] { ids[0], ids[1] }, vincite.Select(v => v.GiocataSchedinaId).Order());
             var ambo = vincite.Single(v => v.GiocataSchedinaId == ids[0]);
             Assert.Equal((1.0, 1L, 250.0), (ambo.PostaAmbo, ambo.UsciteAmbo, ambo.VincitaAmbo));
+
+            var senzaSchedina = new[] { new GiocataSchedinaVincita { GiocataSchedinaId = ids[1] + 1, Numeri = "5", Ruota = "BA" } };
+            Assert.Equal(HttpStatusCode.InternalServerError, (await Client.PostAsJsonAsync(Api + "PostSalvaGiocataSchedineVincita", senzaSchedina)).StatusCode);
         }
 
         [Fact]

@@ -46,18 +46,21 @@ namespace RalmeLin.Tests
             var marzo = await PostGiocata(Anna, new DateTime(2024, 3, 1), new DateTime(2023, 3, 3));
             await PostGiocata(Anna, new DateTime(2024, 4, 1), new DateTime(2024, 4, 3), attiva: false);
             await PostGiocata(Bruno, new DateTime(2024, 5, 1), new DateTime(2024, 5, 3));
+            var senzaData = await PostGiocata(Anna, new DateTime(2024, 1, 15));
             await Post<Salvadanaio>("/api/salvadanaio/PostSalvaSalvadanaio", new Salvadanaio { GiocataId = marzo.GiocataId, Spesa = 4 });
 
             var elenco = await Get<List<GiocataDTO>>(Api + "GetElencoGiocate?UserId=" + Anna.UserId);
 
-            Assert.Equal(new[] { marzo.GiocataId, febbraio.GiocataId }, elenco.Select(g => g.GiocataId));
+            Assert.Equal(new[] { marzo.GiocataId, febbraio.GiocataId, senzaData.GiocataId }, elenco.Select(g => g.GiocataId));
+            Assert.Null(elenco[2].DataGiocata);
+            Assert.Null((await Get<GiocataDTO>(Api + "GetGiocateScheda?GiocataId=" + senzaData.GiocataId)).DataGiocata);
             Assert.Equal(("Sistema", "Aperta", 4.0), (elenco[0].NomeTipoGiocata, elenco[0].NomeStatoGiocata, elenco[0].Salvadanaio!.Spesa));
             Assert.Null(elenco[1].Salvadanaio);
 
             var date = await Get<GiocataDateDTO>(Api + "GetDateGiocate?UserId=" + Anna.UserId);
             Assert.Equal(new[] { 2023, 2024 }, date.lstAnniGiocate!.Order());
-            Assert.Equal(new[] { 2, 3, 4, 5 }, date.lstMesiGiocate!.Order());
-            Assert.Equal((2024, 5, 2023, 2), (date.AnnoMax, date.MeseMax, date.AnnoMin, date.MeseMin));
+            Assert.Equal(new[] { 2, 3, 4 }, date.lstMesiGiocate!.Order());
+            Assert.Equal((2024, 4, 2023, 2), (date.AnnoMax, date.MeseMax, date.AnnoMin, date.MeseMin));
         }
 
         [Fact]
