@@ -49,6 +49,10 @@ namespace RalmeLin.Controllers
         public async Task<ActionResult<Giocata>> PostModificaSalvadanaioVincita([FromBody] Salvadanaio salvadanaio)
         {
             var salvadanaioData = await _context.Salvadanai.Where(s=> s.GiocataId == salvadanaio.GiocataId).Select(x=> new Salvadanaio {SalvadanaioId = x.SalvadanaioId}).FirstOrDefaultAsync(); 
+            if (salvadanaioData == null)
+            {
+                return NotFound();
+            }
             salvadanaio.SalvadanaioId = Convert.ToInt32(salvadanaioData!.SalvadanaioId);
             _context.Salvadanai.Attach(salvadanaio);
             _context.Entry(salvadanaio).Property(x => x.Vincita).IsModified = true;
@@ -154,7 +158,7 @@ namespace RalmeLin.Controllers
         [Route("api/salvadanaio/GetElencoSalvadanaiUltimoMese")]
         public async Task<ActionResult<IEnumerable<SalvadanaioDTO>>> GetElencoSalvadanaiUltimoMese(int UserId)
         {
-            var latestDate = _context.Giocate.Max(f => f.DataInserimento);
+            var latestDate = _context.Giocate.Where(g => g.UserId == UserId).Max(f => f.DataGiocata) ?? DateTime.MinValue;
 
             var result = await _context.Salvadanai.Include(g => g.Giocate).Include(users => users.Giocate!.Users).
                 Where(g => g.Giocate!.Users!.UserId == UserId).Select(s => new SalvadanaioDTO

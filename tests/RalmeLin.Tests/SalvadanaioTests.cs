@@ -34,7 +34,7 @@ namespace RalmeLin.Tests
                 await PostGiocata(Anna, new DateTime(2024, 2, 14), new DateTime(2024, 2, 15)),
                 await PostGiocata(Anna, new DateTime(2024, 3, 19), new DateTime(2024, 3, 20)),
                 await PostGiocata(Anna, new DateTime(2024, 3, 25)),
-                await PostGiocata(Bruno, new DateTime(2024, 3, 4), new DateTime(2024, 3, 5))
+                await PostGiocata(Bruno, new DateTime(2024, 4, 4), new DateTime(2024, 4, 5))
             };
             foreach (var giocata in plays)
             {
