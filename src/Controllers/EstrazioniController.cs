@@ -87,7 +87,7 @@ namespace RalmeLin.Controllers
         [HttpGet, Route("[action]"), Route("api/estrazioni/GetUltimaDataEstrazione")]
         public async Task<DateTime> GetUltimaDataEstrazione()
         {
-            DateTime Ultimadata = await _context.Estrazioni.MaxAsync(u => u.DataEstrazione);
+            DateTime Ultimadata = await _context.Estrazioni.MaxAsync(u => (DateTime?)u.DataEstrazione) ?? DateTime.MinValue;
 
             return Ultimadata;
         }
