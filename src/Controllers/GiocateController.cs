@@ -167,9 +167,7 @@ namespace RalmeLin.Controllers
 
                             var vecchiogiocatasortitaimportoId = await _context.GiocateSortiteImporti.Where(x => x.GiocataId == giocatasortitaimportodto.GiocataId).Where(x => x.SortitaId == newSortitaId).Where(x => x.ImportoId == newImportoId).Where(x => x.GiocataSchedinaId == giocatasortitaimportodto.GiocataSchedinaId).Select(s => s.GiocataSortitaImportoId).FirstOrDefaultAsync();
 
-                            var risultato = vecchiogiocatasortitaimportoId;
-
-                            if (Convert.ToInt32(risultato) == 0)
+                            if (vecchiogiocatasortitaimportoId == 0)
                             {
                                 GiocataSortitaImporto giocatasortitaimporto = new GiocataSortitaImporto { GiocataId = giocatasortitaimportodto.GiocataId, GiocataSchedinaId = giocatasortitaimportodto.GiocataSchedinaId, SortitaId = newSortitaId, ImportoId = newImportoId };
 
@@ -205,7 +203,7 @@ namespace RalmeLin.Controllers
 
                     var recuperagiocatasortitaimportoId = await _context.GiocateSortiteImporti.Where(x => x.GiocataId == giocatasortitaimportoeliminata.GiocataId).Where(x => x.SortitaId == giocatasortitaimportoeliminata.SortitaId).Where(x => x.ImportoId == giocatasortitaimportoeliminata.ImportoId).Where(x => x.GiocataSchedinaId == giocatasortitaimportoeliminata.GiocataSchedinaId).Select(s => s.GiocataSortitaImportoId).FirstOrDefaultAsync();
 
-                    giocatasortitaimportoeliminata.GiocataSortitaImportoId = Convert.ToInt32(recuperagiocatasortitaimportoId);
+                    giocatasortitaimportoeliminata.GiocataSortitaImportoId = recuperagiocatasortitaimportoId;
                     
                     _context.GiocateSortiteImporti.Remove(giocatasortitaimportoeliminata);
                 }

@@ -53,7 +53,7 @@ namespace RalmeLin.Controllers
             {
                 return NotFound();
             }
-            salvadanaio.SalvadanaioId = Convert.ToInt32(salvadanaioData.SalvadanaioId);
+            salvadanaio.SalvadanaioId = salvadanaioData.SalvadanaioId;
             _context.Salvadanai.Attach(salvadanaio);
             _context.Entry(salvadanaio).Property(x => x.Vincita).IsModified = true;
             _context.Entry(salvadanaio).Property(x => x.Ricavo).IsModified = true;
