@@ -51,36 +51,36 @@ namespace RalmeLin.Controllers
         [HttpGet, Route("[action]"), Route("api/estrazioni/GetEstrazioni")]
         public async Task<ActionResult<IEnumerable<Estrazioni>>> GetEstrazioni()
         {
-            var Obj = await _context.Estrazioni.ToListAsync();
+            var estrazioni = await _context.Estrazioni.ToListAsync();
 
-            return Obj;
+            return estrazioni;
 
         }
 
         [HttpGet, Route("[action]"), Route("api/estrazioni/GetEstrazioniPerData")]
         public async Task<ActionResult<IEnumerable<Estrazioni>>> GetEstrazioniPerData(DateTime DataEstrazione)
         {
-            var Obj2 = await _context.Estrazioni.Where(u => u.DataEstrazione == DataEstrazione).ToListAsync();
+            var estrazioni = await _context.Estrazioni.Where(u => u.DataEstrazione == DataEstrazione).ToListAsync();
 
-            if (Obj2 == null)
+            if (estrazioni == null)
             {
                 return NotFound();
             }
-            return Obj2;
+            return estrazioni;
 
         }
 
         [HttpGet, Route("[action]"), Route("api/estrazioni/GetEstrazioniPerDataRuota")]
         public async Task<ActionResult<Estrazioni>> GetEstrazioniPerDataRuota(DateTime DataEstrazione, string Ruota)
         {
-            var Obj2 = await _context.Estrazioni.Where(u => u.DataEstrazione == DataEstrazione).Where(u => u.Ruota == Ruota).SingleOrDefaultAsync();
+            var estrazione = await _context.Estrazioni.Where(u => u.DataEstrazione == DataEstrazione).Where(u => u.Ruota == Ruota).SingleOrDefaultAsync();
 
-            if (Obj2 == null)
+            if (estrazione == null)
             {
                 return NotFound();
             }
 
-            return Obj2;
+            return estrazione;
 
         }
 
@@ -95,25 +95,25 @@ namespace RalmeLin.Controllers
         [HttpGet, Route("[action]"), Route("api/estrazioni/GetUltimaEstrazione")]
         public async Task<ActionResult<IEnumerable<Estrazioni>>> GetUltimaEstrazione()
         {
-            var Obj = await _context.Estrazioni.Where(e => e.DataEstrazione == _context.Estrazioni.Max(a => a.DataEstrazione)).ToListAsync();
+            var estrazioni = await _context.Estrazioni.Where(e => e.DataEstrazione == _context.Estrazioni.Max(a => a.DataEstrazione)).ToListAsync();
 
-            if (Obj == null)
+            if (estrazioni == null)
             {
                 return NotFound();
             }
-            return Obj;
+            return estrazioni;
 
         }
         [HttpGet, Route("[action]"), Route("api/estrazioni/GetElencoDateEstrazioni")]
         public async Task<ActionResult<IEnumerable<DateTime>>> GetElencoDateEstrazioni()
         {
-            var Obj2 = await _context.Estrazioni.Select(u => u.DataEstrazione).Distinct().ToListAsync();
+            var dateEstrazioni = await _context.Estrazioni.Select(u => u.DataEstrazione).Distinct().ToListAsync();
 
-            if (Obj2 == null)
+            if (dateEstrazioni == null)
             {
                 return NotFound();
             }
-            return Obj2;
+            return dateEstrazioni;
 
         }   
     }

@@ -443,9 +443,9 @@ namespace RalmeLin.Controllers
         [Route("api/giocate/GetLastGiocataId")]
         public async Task<int> GetLastGiocataId()
         {
-            var ultimagiocataId = await _context.Giocate.OrderByDescending(u => u.GiocataId).FirstOrDefaultAsync();
+            var ultimagiocata = await _context.Giocate.OrderByDescending(u => u.GiocataId).FirstOrDefaultAsync();
 
-            return ultimagiocataId.GiocataId;
+            return ultimagiocata.GiocataId;
         }
 
         [HttpGet]
@@ -473,7 +473,7 @@ namespace RalmeLin.Controllers
         [Route("api/giocate/GetGiocateScheda")]
         public async Task<ActionResult<GiocataDTO>> GetGiocateScheda(int GiocataId)
         {
-            var giocataschedina = await _context.Giocate.Include(g => g.TipiGiocata).Include(g=>g.StatiGiocata).Include(g=>g.GiocateRuote).Include(g => g.GiocateSortiteImporti).Include(g=>g.GiocateSistema).Where(g => g.GiocataId == GiocataId).Select(s => new GiocataDTO
+            var giocatascheda = await _context.Giocate.Include(g => g.TipiGiocata).Include(g=>g.StatiGiocata).Include(g=>g.GiocateRuote).Include(g => g.GiocateSortiteImporti).Include(g=>g.GiocateSistema).Where(g => g.GiocataId == GiocataId).Select(s => new GiocataDTO
             {
                 GiocataId = s.GiocataId,
                 NoteGiocata = s.NoteGiocata,
@@ -496,7 +496,7 @@ namespace RalmeLin.Controllers
 
             }).AsSplitQuery().FirstOrDefaultAsync();
 
-            return giocataschedina;
+            return giocatascheda;
         }
 
         [HttpGet]
@@ -524,9 +524,9 @@ namespace RalmeLin.Controllers
         [Route("api/giocate/GetLastGiocataSistemaId")]
         public async Task<int> GetLastGiocataSistemaId()
         {
-            var ultimagiocatasistemaId = await _context.GiocateSistema.OrderByDescending(u => u.GiocataSistemaId).FirstOrDefaultAsync();
+            var ultimagiocatasistema = await _context.GiocateSistema.OrderByDescending(u => u.GiocataSistemaId).FirstOrDefaultAsync();
 
-            return ultimagiocatasistemaId.GiocataSistemaId;
+            return ultimagiocatasistema.GiocataSistemaId;
         }
 
         [HttpGet]
@@ -534,19 +534,19 @@ namespace RalmeLin.Controllers
         [Route("api/giocate/GetRuotaId")]
         public async Task<int> GetRuotaId(string nomeruota)
         {
-            var id = await _context.Ruote.Where(u => u.NomeRuota == nomeruota).FirstOrDefaultAsync();
+            var ruota = await _context.Ruote.Where(u => u.NomeRuota == nomeruota).FirstOrDefaultAsync();
 
-            int riscopia = 0;
+            int ruotaId = 0;
 
-            if (id != null)
+            if (ruota != null)
             {
-                riscopia = id.RuotaId;
+                ruotaId = ruota.RuotaId;
             } else
             {
-                riscopia = 0;
+                ruotaId = 0;
             }
 
-            return riscopia;
+            return ruotaId;
         }
 
         [HttpGet]
@@ -554,20 +554,20 @@ namespace RalmeLin.Controllers
         [Route("api/giocate/GetSortitaId")]
         public async Task<int> GetSortitaId(string nomesortita)
         {
-            var id = await _context.Sortite.Where(u => u.NomeSortita == nomesortita).FirstOrDefaultAsync();
+            var sortita = await _context.Sortite.Where(u => u.NomeSortita == nomesortita).FirstOrDefaultAsync();
 
-            int riscopia = 0;
+            int sortitaId = 0;
 
-            if (id != null)
+            if (sortita != null)
             {
-                riscopia = id.SortitaId;
+                sortitaId = sortita.SortitaId;
             }
             else
             {
-                riscopia = 0;
+                sortitaId = 0;
             }
 
-            return riscopia;
+            return sortitaId;
         }
 
         [HttpGet]
@@ -575,20 +575,20 @@ namespace RalmeLin.Controllers
         [Route("api/giocate/GetImportoId")]
         public async Task<int> GetImportoId(double nomeimporto)
         {
-            var id = await _context.Importi.Where(u => u.NomeImporto == nomeimporto).FirstOrDefaultAsync();
+            var importo = await _context.Importi.Where(u => u.NomeImporto == nomeimporto).FirstOrDefaultAsync();
 
-            int riscopia = 0;
+            int importoId = 0;
 
-            if (id != null)
+            if (importo != null)
             {
-                riscopia = id.ImportoId;
+                importoId = importo.ImportoId;
             }
             else
             {
-                riscopia = 0;
+                importoId = 0;
             }
 
-            return riscopia;
+            return importoId;
         }
 
         [HttpGet]
@@ -628,14 +628,14 @@ namespace RalmeLin.Controllers
         [Route("api/giocate/GetGiocateRuote")]
         public async Task<ActionResult<GiocataDTO>> GetGiocateRuote(int GiocataId)
         {
-            var giocateSortiteImporti = await _context.Giocate.Where(g => g.GiocataId == GiocataId).Select(s => new GiocataDTO
+            var giocateRuote = await _context.Giocate.Where(g => g.GiocataId == GiocataId).Select(s => new GiocataDTO
             {
                 GiocataId = s.GiocataId,
                 Ruote = s.GiocateRuote.Select(ru => new Ruota { RuotaId = ru.Ruota.RuotaId, NomeRuota = ru.Ruota.NomeRuota }).ToList(),
                 
             }).FirstOrDefaultAsync();
 
-            return giocateSortiteImporti;
+            return giocateRuote;
         }
 
         [HttpGet]
@@ -643,14 +643,14 @@ namespace RalmeLin.Controllers
         [Route("api/giocate/GetGiocateNumeriSistema")]
         public async Task<ActionResult<GiocataDTO>> GetGiocateNumeriSistema(int GiocataId)
         {
-            var giocateSortiteImporti = await _context.Giocate.Where(g => g.GiocataId == GiocataId).Select(s => new GiocataDTO
+            var giocateNumeriSistema = await _context.Giocate.Where(g => g.GiocataId == GiocataId).Select(s => new GiocataDTO
             {
                 GiocataId = s.GiocataId,
                 Numeri = s.Numeri,
 
             }).FirstOrDefaultAsync();
 
-            return giocateSortiteImporti;
+            return giocateNumeriSistema;
         }
 
         [HttpGet]
