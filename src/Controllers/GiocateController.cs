@@ -505,15 +505,16 @@ namespace RalmeLin.Controllers
         public async Task<GiocataDateDTO> GetDateGiocate(int UserId)
         {
             var giocataDate = new GiocataDateDTO();
+            var giocateConData = _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null);
 
-            giocataDate.lstAnniGiocate = await _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Select(d => d.DataGiocata.Value.Year).Distinct().ToListAsync();
-            giocataDate.lstMesiGiocate = await _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Select(d => d.DataGiocata.Value.Month).Distinct().ToListAsync();
+            giocataDate.lstAnniGiocate = await giocateConData.Select(d => d.DataGiocata.Value.Year).Distinct().ToListAsync();
+            giocataDate.lstMesiGiocate = await giocateConData.Select(d => d.DataGiocata.Value.Month).Distinct().ToListAsync();
 
 
-            giocataDate.AnnoMax = _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Max(f => (int?)f.DataGiocata.Value.Year) ?? 0;
-            giocataDate.MeseMax = _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Max(f => (int?)f.DataGiocata.Value.Month) ?? 0;            
-            giocataDate.AnnoMin = _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Min(f => (int?)f.DataGiocata.Value.Year) ?? 0;
-            giocataDate.MeseMin = _context.Giocate.Where(s => s.UserId == UserId && s.DataGiocata != null).Min(f => (int?)f.DataGiocata.Value.Month) ?? 0;
+            giocataDate.AnnoMax = giocateConData.Max(f => (int?)f.DataGiocata.Value.Year) ?? 0;
+            giocataDate.MeseMax = giocateConData.Max(f => (int?)f.DataGiocata.Value.Month) ?? 0;            
+            giocataDate.AnnoMin = giocateConData.Min(f => (int?)f.DataGiocata.Value.Year) ?? 0;
+            giocataDate.MeseMin = giocateConData.Min(f => (int?)f.DataGiocata.Value.Month) ?? 0;
 
 
             return await Task.FromResult(giocataDate);
